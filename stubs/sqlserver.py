@@ -8,7 +8,7 @@ COLLATION = b'\x09\x04\xd0\x00\x34'
 
 def text(s, size='B'):
     b = s.encode('utf-16le')
-    return struct.pack('<' + size, len(s)) + b
+    return struct.pack('<' + size, len(b) // 2) + b
 
 
 def done(status=0x10, count=0):
@@ -19,7 +19,7 @@ class Handler(socketserver.StreamRequestHandler):
     def handle(self):
         self.db = sqlite3.connect(sys.argv[1])
         while True:
-            kind, data = 0, b''
+            data = b''
             while True:
                 head = self.rfile.read(8)
                 if len(head) < 8:
