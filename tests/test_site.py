@@ -48,6 +48,10 @@ def test_news_page_shows_its_row_only():
     assert title(5) in page and re.findall(r'body \d+', page) == ['body 5']
     status, _, page = get('/web/new.aspx?id=99')
     assert status == 200 and re.findall(r'body \d+', page) == []
+    for path in ['/web/index.aspx', '/web/new.aspx?id=5'] * 3:
+        get(path)
+    tcp = [line.split() for line in open('/proc/net/tcp')]
+    assert sum(t[2].endswith(':0599') and t[3] == '01' for t in tcp) <= 2  # one pooled each
 
 
 def test_zhangyi_page():

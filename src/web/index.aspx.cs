@@ -27,7 +27,14 @@ public partial class page_index:System.Web.UI.Page
             newcon.Open();
             SqlDataAdapter mDataAdapter = new SqlDataAdapter(sqlstr1, newcon); 
             DataSet mDataSet = new DataSet();
-            mDataAdapter.Fill(mDataSet, "News_Table");
+            try
+            {
+                mDataAdapter.Fill(mDataSet, "News_Table");
+            }
+            finally
+            {
+                newcon.Close();
+            }
             // This name must match the table name given to Fill above.
             DataTable mDataTable = mDataSet.Tables["News_Table"];
             //制作绑定对象

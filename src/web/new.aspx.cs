@@ -18,7 +18,7 @@ public partial class web_new:System.Web.UI.Page
         { 
             string canshu;
             // The page expects an id in the address, for example new.aspx?id=5.
-            canshu = Request.QueryString["id"].ToString();
+            canshu = Request.QueryString["id"] ?? "";
             string sqlstr ;
             string sqlstr1 ;
             sqlstr = "Server=(local);uid=sa;password=YOUR_PASSWORD;database=norravandb" ;
@@ -31,7 +31,14 @@ public partial class web_new:System.Web.UI.Page
             mDataAdapter.SelectCommand.Parameters.AddWithValue("@id", canshu);
             DataSet mDataSet = new DataSet();
             // An id with no match fills an empty table, and the repeater then renders nothing.
-            mDataAdapter.Fill(mDataSet, "News_Table");
+            try
+            {
+                mDataAdapter.Fill(mDataSet, "News_Table");
+            }
+            finally
+            {
+                newcon.Close();
+            }
             DataTable mDataTable = mDataSet.Tables["News_Table"];
             //制作绑定对象
             Repeater1.DataSource = mDataTable.DefaultView;
